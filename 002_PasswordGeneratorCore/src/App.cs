@@ -25,6 +25,7 @@ namespace PasswordGenerator.Core
             // The repository reuses the database service's connection, the same one the table is
             // created on below.
             Mvx.IoCProvider.RegisterSingleton<IPasswordRepository>(new PasswordRepository(databaseService.Connection));
+            RegisterAppStart<ViewModel.StartViewModel>();
             await databaseService.Connection.CreateTableAsync<PasswordEntity>();
         }
     }

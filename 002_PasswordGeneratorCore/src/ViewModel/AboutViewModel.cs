@@ -1,5 +1,5 @@
 using MvvmCross.Commands;
-using PasswordGenerator.Core.Helpers;
+using PasswordGenerator.Core;
 using PasswordGenerator.Model.Enums;
 using System;
 

@@ -131,21 +131,21 @@ namespace PasswordGenerator.Core.ViewModel
 
         void SetPasswordStrength(string value)
         {
-            // VeryLow and Low share red. A strength outside these cases leaves the previous colour
+            // VeryWeak and Weak share red. A strength outside these cases leaves the previous colour
             // in place.
             switch (Common.CalculatePasswordStrength(value))
             {
-                case PasswordStrength.VeryLow:
-                case PasswordStrength.Low:
+                case PasswordStrength.VeryWeak:
+                case PasswordStrength.Weak:
                     PasswordStrengthColor = Color.Red;
                     break;
                 case PasswordStrength.Medium:
                     PasswordStrengthColor = Color.Orange;
                     break;
-                case PasswordStrength.Strong:
+                case PasswordStrength.Good:
                     PasswordStrengthColor = Color.GreenYellow;
                     break;
-                case PasswordStrength.VeryStrong:
+                case PasswordStrength.Strong:
                     PasswordStrengthColor = Color.Green;
                     break;
             }

@@ -177,7 +177,7 @@ public class EditPasswordSheetViewModel : BaseViewModel<PasswordModel>
                 {
                     await ProcessWithAuthorization(new MvxCommand(async () =>
                     {
-                        await NavigationService.Navigate<QrCodeViewModel, string>(password.Entity.Value);
+                        await NavigationService.Navigate<QrCodeViewModel, string>(_encryptionService.Decrypt(password.Entity.Value));
                     }));
                 }));
         }

@@ -104,7 +104,7 @@ public class GeneratorViewModel : BaseViewModel
     }
 
     /// <summary>
-    /// Maps the computed strength to a colour. NotSecure and Weak share red. A value not listed
+    /// Maps the computed strength to a colour. VeryWeak and Weak share red. A value not listed
     /// leaves the previous colour in place.
     /// </summary>
     void SetPasswordStrength()
@@ -113,14 +113,14 @@ public class GeneratorViewModel : BaseViewModel
 
         switch (strength)
         {
-            case PasswordStrength.NotSecure:
+            case PasswordStrength.VeryWeak:
             case PasswordStrength.Weak:
                 PasswordStrengthColor = Color.Red;
                 break;
-            case PasswordStrength.Fair:
+            case PasswordStrength.Medium:
                 PasswordStrengthColor = Color.Orange;
                 break;
-            case PasswordStrength.Medium:
+            case PasswordStrength.Good:
                 PasswordStrengthColor = Color.GreenYellow;
                 break;
             case PasswordStrength.Strong:
@@ -363,18 +363,18 @@ public class GeneratorViewModel : BaseViewModel
         {
             switch (SettingsService.SelectedFormat)
             {
-                case Format.Normal:
-                    return GetTranslation(LanguageKey.FormatNormal);
-                case Format.PascalCase:
+                case Format.Default:
+                    return GetTranslation(LanguageKey.Default);
+                case Format.Pascal:
                     // The casing names are returned as fixed text because their spelling
                     // demonstrates the format itself.
                     return "PascalCase";
-                case Format.CamelCase:
+                case Format.Camel:
                     return "camelCase";
-                case Format.EveryThirdLetterUpperCase:
-                    return GetTranslation(LanguageKey.FormatEveryThirdLetterUpperCase);
-                case Format.Middle:
-                    return GetTranslation(LanguageKey.FormatMiddle);
+                case Format.RandomUpper:
+                    return GetTranslation(LanguageKey.Uppercase);
+                case Format.RandomLower:
+                    return GetTranslation(LanguageKey.Lowercase);
                 default:
                     return string.Empty;
             }

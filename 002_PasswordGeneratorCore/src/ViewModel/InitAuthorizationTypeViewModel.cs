@@ -39,7 +39,7 @@ namespace PasswordGenerator.Core.ViewModel
 				{
 					AuthorizationTypes = new MvxObservableCollection<RadioModel<AuthorizationType>>(new List<RadioModel<AuthorizationType>>
 					{
-						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.CustomPin), AuthorizationType.CustomPin, true),
+						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.CustomPin), AuthorizationType.Pin, true),
 						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.None), AuthorizationType.None, false)
 					});
 				}
@@ -48,7 +48,7 @@ namespace PasswordGenerator.Core.ViewModel
 					AuthorizationTypes = new MvxObservableCollection<RadioModel<AuthorizationType>>(new List<RadioModel<AuthorizationType>>
 					{
 						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.BiometricData), AuthorizationType.Biometric, true),
-						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.CustomPin), AuthorizationType.CustomPin, false),
+						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.CustomPin), AuthorizationType.Pin, false),
 						new RadioModel<AuthorizationType>(GetTranslation(LanguageKey.None), AuthorizationType.None, false)
 					});
 				}
@@ -83,7 +83,7 @@ namespace PasswordGenerator.Core.ViewModel
 				{
 					// A PIN choice with no stored PIN goes to PIN setup first, and the screen is
 					// not yet marked initialized.
-					if (SettingsService.AuthorizationType == AuthorizationType.CustomPin && string.IsNullOrEmpty(SettingsService.Pin))
+					if (SettingsService.AuthorizationType == AuthorizationType.Pin && string.IsNullOrEmpty(SettingsService.Pin))
 					{
 						await NavigationService.Navigate<SetPinViewModel>();
 					}

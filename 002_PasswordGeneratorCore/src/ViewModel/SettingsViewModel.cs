@@ -7,7 +7,7 @@ using PasswordGenerator.Model.Enums;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Constants = PasswordGenerator.Core.Helpers.Constants;
+using Constants = PasswordGenerator.Core.Constants;
 
 namespace PasswordGenerator.Core.ViewModel
 {
@@ -163,7 +163,7 @@ namespace PasswordGenerator.Core.ViewModel
                         {
                             // Only a successful purchase returns early; every other result shows
                             // its status toast and falls through to the restart check below.
-                            case PurchaseResult.Purchased:
+                            case PurchaseResult.Success:
                                 Log.LogDebug(TAG, "Purchased");
                                 SettingsService.IsDisabledAds = true;
                                 ShowToast(LanguageKey.status_purchased, true);
@@ -176,16 +176,16 @@ namespace PasswordGenerator.Core.ViewModel
                             case PurchaseResult.ServiceDisconnected:
                                 ShowToast(LanguageKey.status_service_disconnected, true);
                                 break;
-                            case PurchaseResult.ServiceUnavailable:
+                            case PurchaseResult.Error_ServiceUnavailable:
                                 ShowToast(LanguageKey.status_service_unavailable, true);
                                 break;
-                            case PurchaseResult.BillingUnavailable:
+                            case PurchaseResult.Error_BillingUnavailable:
                                 ShowToast(LanguageKey.status_billing_unavailable, true);
                                 break;
                             case PurchaseResult.DeveloperError:
                                 ShowToast(LanguageKey.status_developer_error, true);
                                 break;
-                            case PurchaseResult.Error:
+                            case PurchaseResult.Error_Purchase:
                                 ShowToast(LanguageKey.status_error, true);
                                 break;
                             case PurchaseResult.Failed:
@@ -248,7 +248,7 @@ namespace PasswordGenerator.Core.ViewModel
                         break;
                     }
 
-                case AuthorizationType.PIN:
+                case AuthorizationType.Pin:
                     {
                         // The token is a single field, so a second PIN request before the first
                         // reply replaces it and the earlier subscription can no longer be removed.
@@ -299,7 +299,7 @@ namespace PasswordGenerator.Core.ViewModel
             {
                 switch (SettingsService.AuthorizationType)
                 {
-                    case AuthorizationType.PIN: return "ic_pin";
+                    case AuthorizationType.Pin: return "ic_pin";
                     case AuthorizationType.Biometric: return "ic_biometric";
                     default: return "ic_none";
                 }
