@@ -27,6 +27,8 @@ public sealed class AppHost : IDisposable
         Console.SetOut(output);
         Answer();
         Navigation = new Setup().Initialize().NavigationService;
+        // App.Initialize creates the table without waiting; the tests start once it is there.
+        WaitUntil(() => Mvx.IoCProvider.Resolve<IDatabaseService>().Connection.GetTableInfoAsync("PasswordEntity").Result.Count > 0);
     }
 
     public string Output => output.ToString();

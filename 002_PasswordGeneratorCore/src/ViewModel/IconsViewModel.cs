@@ -88,8 +88,8 @@ public class IconsViewModel : BaseViewModel<string>
                 (_selectIconCommand = new MvxCommand<IconModel>((icon) =>
                 {
                     // Only one icon stays checked: all are cleared before the tapped one is set.
-                    for (int i = 0; i < _icons.Count; i++)
-                        _icons[i].IsChecked = false;
+                    for (int i = 0; i < allIcons.Count; i++)
+                        allIcons[i].IsChecked = false;
 
                     icon.IsChecked = true;
 

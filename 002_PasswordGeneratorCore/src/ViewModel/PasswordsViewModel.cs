@@ -95,7 +95,7 @@ public class PasswordsViewModel : BaseViewModel
         }
         else 
         {
-            Passwords = new MvxObservableCollection<PasswordModel>(allPasswords.Where(x => x.Tag.ToLower().Contains(value.ToLower()) || x.LoginOrEmail.ToLower().Contains(value.ToLower())).OrderByDescending(x => x.Entity.LastModifiedDate)); 
+            Passwords = new MvxObservableCollection<PasswordModel>(allPasswords.Where(x => x.Tag.ToLower().Contains(value.ToLower()) || x.LoginOrEmail?.ToLower().Contains(value.ToLower()) == true).OrderByDescending(x => x.Entity.LastModifiedDate)); 
         }
     }
 
