@@ -133,7 +133,7 @@ public class HelperService : IHelperService
             var intent = new Intent(Intent.ActionSend);
             intent.SetType("text/plain");
             intent.PutExtra(Intent.ExtraText, text);
-            Xamarin.Essentials.Platform.CurrentActivity.StartActivity(Intent.CreateChooser(intent, "Share via"));
+            Platform.CurrentActivity.StartActivity(Intent.CreateChooser(intent, "Share via"));
         }
         catch (Exception ex)
         {
@@ -148,7 +148,7 @@ public class HelperService : IHelperService
     {
         try
         {
-            var activity = Xamarin.Essentials.Platform.CurrentActivity;
+            var activity = Platform.CurrentActivity;
 
             // Every shared image is scaled to 512x512 regardless of its aspect ratio; the cast
             // throws if obj is not a Bitmap, which is caught below and returns false.
@@ -190,7 +190,7 @@ public class HelperService : IHelperService
     /// </summary>
     public bool CheckAndDeleteFile(string filename)
     {
-        var path = new File(new File(Xamarin.Essentials.Platform.CurrentActivity.ApplicationContext.CacheDir, "images"), filename);
+        var path = new File(new File(Platform.CurrentActivity.ApplicationContext.CacheDir, "images"), filename);
         if (!path.Exists()) return true;
 
         try
@@ -216,6 +216,13 @@ public class HelperService : IHelperService
                 (ClipboardManager)Context.GetSystemService(Android.Content.Context.ClipboardService);
             var PlainTextClipData = ClipData.NewPlainText("PasswordGenerator", text);
             clipboardManager.PrimaryClip = PlainTextClipData;
+
+            // Cleared after the chosen time, unless something else was copied meanwhile.
+            new Handler(Looper.MainLooper!).PostDelayed(() =>
+            {
+                if (clipboardManager.PrimaryClip?.GetItemAt(0)?.Text == text)
+                    clipboardManager.PrimaryClip = ClipData.NewPlainText("PasswordGenerator", string.Empty);
+            }, SettingsService.ClearClipboardTime);
         }
         catch (Exception e)
         {

@@ -130,7 +130,7 @@ public class MainActivity : BaseActivity<MainViewModel>, ViewPager.IOnPageChange
     {
         ViewModel!.logger.LogTrace($"{TAG}.SetBannerAd");
         adView = new(this);
-        adView.AdUnitId = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
+        adView.AdUnitId = Core.Constants.BANNER_ID;
         bannerContainer.AddView(adView);
         // Size is set after adding the view to its container; the size helper works from this
         // activity.
