@@ -31,6 +31,10 @@ public class GeneratorFormatSheetViewModel : BaseViewModel
                 new($"{GetTranslation(LanguageKey.Uppercase)}", Format.RandomUpper),
                 new($"{GetTranslation(LanguageKey.Lowercase)}", Format.RandomLower)
             };
+
+            // Filled after the view may have bound, so the list and its selection are announced.
+            RaisePropertyChanged(nameof(Formats));
+            RaisePropertyChanged(nameof(SelectedFormat));
         });
     }
 

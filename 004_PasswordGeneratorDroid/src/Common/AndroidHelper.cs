@@ -42,4 +42,26 @@ public static class AndroidHelper
         var metrics = activity.Resources!.DisplayMetrics!;
         return AdSize.GetCurrentOrientationAnchoredAdaptiveBannerAdSize(activity, (int)(metrics.WidthPixels / metrics.Density));
     }
+
+    /// <summary>
+    /// One digit a field: a typed digit moves on to the next field, and delete in an empty field
+    /// moves back to the previous one.
+    /// </summary>
+    public static void LinkPinFields(params EditText[] fields)
+    {
+        for (var i = 0; i < fields.Length; i++)
+        {
+            var previous = i > 0 ? fields[i - 1] : null;
+            fields[i].AddTextChangedListener(new CustomTextWatcher(fields[i], previous, i < fields.Length - 1 ? fields[i + 1] : null));
+            fields[i].SetOnKeyListener(new OnKeyListener((view, keyCode, e) =>
+            {
+                if (keyCode != Keycode.Del || e.Action != KeyEventActions.Down || ((EditText)view).Length() > 0 || previous is null)
+                    return false;
+
+                previous.RequestFocus();
+                previous.SelectAll();
+                return true;
+            }));
+        }
+    }
 }

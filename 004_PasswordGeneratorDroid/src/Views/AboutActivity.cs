@@ -1,0 +1,12 @@
+namespace PasswordGenerator.Droid.Views;
+
+[Activity(ScreenOrientation = ScreenOrientation.Portrait, LaunchMode = LaunchMode.SingleTop)]
+public class AboutActivity : BaseActivity<AboutViewModel>
+{
+    protected override void OnCreate(Bundle? savedInstanceState)
+    {
+        base.OnCreate(savedInstanceState);
+        SetContentView(Resource.Layout.activity_about);
+        SetToolbar(true);
+    }
+}
