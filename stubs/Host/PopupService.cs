@@ -13,7 +13,7 @@ public class PopupService : IPopupService
         var hasSecond = !string.IsNullOrEmpty(secondButtonText) && secondButtonAction != null;
         Console.WriteLine($"[popup] {title}: {content} (1 = {firstButtonText}{(hasSecond ? $", 2 = {secondButtonText}" : "")})");
         var answer = Console.ReadLine()?.Trim();
-        if (answer == "1" || (!isCancelable && !hasSecond))
+        if (answer == "1")
             firstButtonAction();
         else if (answer == "2" && hasSecond)
             secondButtonAction();
