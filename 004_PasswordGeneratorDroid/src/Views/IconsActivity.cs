@@ -14,7 +14,7 @@ public class IconsActivity : BaseActivity<IconsViewModel>
         SetToolbar(true);
         recyclerView!.SetLayoutManager(new GridLayoutManager(this, 5));
         OptimizeRecyclerView(recyclerView);
-        search!.TextChanged += (_, e) => ViewModel.Search(e.Text?.ToString() ?? string.Empty);
+        search!.TextChanged += (_, _) => ViewModel.Search(search.Text ?? string.Empty);
         ViewModel.ScheduleAnimationEvent += ScheduleAnimationEvent_Handler;
     }
 

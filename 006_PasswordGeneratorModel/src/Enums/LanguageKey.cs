@@ -7,7 +7,7 @@ public enum LanguageKey
 {
     about, are_you, AskPermissionContinue, await_wait, BiometricData, Cancel, Click_agian_to_exit, confirmation,
     ConfirmPrivacyPolicy, ConnectionInvalid, CustomPin, Default, Delete, DeletePassword, EnterValidCharacters,
-    ErrorPasswordDeleteTryAgain, FormatEveryThirdLetterUpperCase, FormatMiddle, FormatNormal, Generator, Icons,
+    ErrorPasswordDeleteTryAgain, Generator, Icons,
     IconsLoader, IdentityConfirmed, InternetBreak, IsDeletePasswordDescription, LoadingLoadAd, Lowercase, MyPasswords,
     negative, no, No, no_internet, no_purchase, None, NotVerified, password_successfully_completed,
     PasswordCopiedToClipboard, PasswordCopiedToast, PasswordDeleted, passwords_are_different, PinNotConfirmedCorrectly,
