@@ -6,8 +6,8 @@ using PasswordGenerator.Model.Enums;
 namespace PasswordGenerator.Model;
 
 /// <summary>
-/// App settings, kept in one JSON file in the app data folder; each read and write goes to the
-/// file, so a value survives a restart.
+/// App settings, kept in one JSON file in the app data folder; each change is written to the file
+/// at once, so a value survives a restart.
 /// </summary>
 public static class SettingsService
 {
@@ -15,6 +15,7 @@ public static class SettingsService
     public const string defaultSymbols = "[\"!\",\"@\",\"#\",\"$\",\"%\",\"&\",\"*\",\"?\",\"-\",\"_\"]";
 
     private static readonly object sync = new();
+    private static (string Path, JObject Settings) cache;
 
     private static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PasswordGenerator.settings.json");
 
@@ -58,5 +59,14 @@ public static class SettingsService
         }
     }
 
-    private static JObject Read() => File.Exists(FilePath) ? JObject.Parse(File.ReadAllText(FilePath)) : new JObject();
+    /// <summary>
+    /// The file is read once for its folder and kept; a new app data folder is read anew.
+    /// </summary>
+    private static JObject Read()
+    {
+        var path = FilePath;
+        if (cache.Path != path)
+            cache = (path, File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject());
+        return cache.Settings;
+    }
 }
