@@ -103,6 +103,7 @@ public class GeneratorJobsTests
         Assert.Equal(new[] { LetterToNumberId.SToFive }, SettingsService.SelectedLetterToNumberSettings);
         Assert.Same(generator, host.Top);
         Assert.DoesNotMatch("[sS0-4]", generator.GeneratedPassword);
+        Assert.DoesNotMatch("[sS0-4]", Regenerate(generator, () => generator.ProcessGenerateCommand.Execute()));
     }
 
     [Fact]

@@ -30,17 +30,6 @@ namespace PasswordGenerator.Core
             string numbers = string.Empty;
             string symbols = string.Empty;
 
-            if (isLettersToNumbers)
-            {
-                // Both cases of each letter are swapped, e.g. "Orange" becomes "0r4ng3" and
-                // "Snake" becomes "5n4k3".
-                color = color.Replace("a", "4").Replace("A", "4").Replace("o", "0").Replace("O", "0").Replace("e", "3").Replace("E", "3")
-                .Replace("s", "5").Replace("S", "5");
-
-                animal = animal.Replace("a", "4").Replace("A", "4").Replace("o", "0").Replace("O", "0").Replace("e", "3").Replace("E", "3")
-                .Replace("s", "5").Replace("S", "5");
-            }
-
             // Characters are drawn independently, so repeats are possible. A count of zero leaves
             // the part empty. The source lists must not be empty, since GetInt32(0) throws.
             if (isRandomNumberAtTheEnd)
@@ -59,7 +48,11 @@ namespace PasswordGenerator.Core
                 }
             }
 
-            return new SimplePasswordModel(color, animal, numbers, symbols).SetFormat(format);
+            var password = new SimplePasswordModel(color, animal, numbers, symbols);
+
+            // The letters the letters-to-numbers sheet saved are swapped, both cases, e.g. with all
+            // five "Orange" becomes "0r4ng3" and "Snake" becomes "5n4k3".
+            return (isLettersToNumbers ? password.LettersToNumbers() : password).SetFormat(format);
         }
 
         /// <summary>
