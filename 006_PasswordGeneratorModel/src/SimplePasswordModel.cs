@@ -55,13 +55,9 @@ public class SimplePasswordModel
     /// </summary>
     public SimplePasswordModel LettersToNumbers()
     {
-        NumbersToLetters();
-        foreach (var id in SettingsService.SelectedLetterToNumberSettings)
-        {
-            var (letter, number) = swaps[id];
-            color = color.Replace(letter, number).Replace(char.ToUpper(letter), number);
-            animal = animal.Replace(letter, number).Replace(char.ToUpper(letter), number);
-        }
+        var selected = SettingsService.SelectedLetterToNumberSettings;
+        color = ToNumbers(ToLetters(color), selected);
+        animal = ToNumbers(ToLetters(animal), selected);
         return SetFormat(format);
     }
 
@@ -76,6 +72,9 @@ public class SimplePasswordModel
     }
 
     public override string ToString() => formattedWords + AdditionalNumbers + AdditionalSymbols;
+
+    private static string ToNumbers(string word, List<LetterToNumberId> selected) =>
+        selected.Select(id => swaps[id]).Aggregate(word, (w, swap) => w.Replace(swap.Letter, swap.Number).Replace(char.ToUpper(swap.Letter), swap.Number));
 
     private static string ToLetters(string word) => new(word.Select((c, i) =>
     {
