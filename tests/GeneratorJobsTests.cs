@@ -75,7 +75,7 @@ public class GeneratorJobsTests
         using var host = new AppHost();
         var generator = await ShowGenerator(host);
         var sheet = await host.Show<GeneratorFormatSheetViewModel>();
-        AppHost.WaitUntil(() => sheet.Formats != null);
+        AppHost.WaitUntil(() => sheet.SelectedFormat != null);
         Assert.Equal(Format.Default, sheet.SelectedFormat.Value);
 
         sheet.SelectedFormat = sheet.Formats.Single(x => x.Value == Format.RandomLower);

@@ -31,6 +31,9 @@ public class PasswordJobsTests
         await add.SaveCommand.ExecuteAsync();
         Assert.False(add.IsPassword_2_Valid);
         Assert.Contains("[toast] The passwords are different", host.Output);
+        add.Password_2 = "blue4fox!";
+        await add.SaveCommand.ExecuteAsync();
+        Assert.False(add.IsPassword_2_Valid);
         Assert.Empty(await host.Repository.GetAll());
 
         add.Password_2 = "Blue4Fox!";
@@ -49,8 +52,9 @@ public class PasswordJobsTests
         await Saved(host, "a", "Bank", "anna@mail.example", DateTime.UtcNow.AddDays(-2));
         await Saved(host, "b", "Shop", null, DateTime.UtcNow.AddDays(-1));
         var list = await host.Show<PasswordsViewModel>();
-        AppHost.WaitUntil(() => list.Passwords != null);
-        Assert.Equal(new[] { "Shop", "Bank" }, list.Passwords.Select(x => x.Tag));
+        host.Messenger.Publish(new AddPasswordMessage(this, new PasswordEntity("c", "Early", "ic_github", null, "") { LastModifiedDate = DateTime.UtcNow.AddDays(-3) }));
+        AppHost.WaitUntil(() => list.Passwords?.Count == 3);
+        Assert.Equal(new[] { "Shop", "Bank", "Early" }, list.Passwords.Select(x => x.Tag));
 
         list.Search("ANNA");
         Assert.Equal("Bank", Assert.Single(list.Passwords).Tag);
@@ -62,7 +66,7 @@ public class PasswordJobsTests
         var add = await host.Show<AddPasswordViewModel, string>("x1");
         add.Tag = "Games";
         await add.SaveCommand.ExecuteAsync();
-        Assert.Equal(new[] { "Games", "Shop", "Bank" }, list.Passwords.Select(x => x.Tag));
+        Assert.Equal(new[] { "Games", "Shop", "Bank", "Early" }, list.Passwords.Select(x => x.Tag));
     }
 
     [Fact]

@@ -67,7 +67,7 @@ public class StartJobsTests
     {
         using var host = new AppHost();
         var choice = await host.Show<InitAuthorizationTypeViewModel>();
-        AppHost.WaitUntil(() => choice.AuthorizationTypes != null);
+        AppHost.WaitUntil(() => SettingsService.AuthorizationType == AuthorizationType.Biometric);
 
         Assert.Equal(new[] { AuthorizationType.Biometric, AuthorizationType.Pin, AuthorizationType.None }, choice.AuthorizationTypes.Select(x => x.Value));
         choice.SelectedAuthorizationType = choice.AuthorizationTypes[1];
@@ -87,6 +87,8 @@ public class StartJobsTests
     {
         using var host = new AppHost();
         var setPin = await host.Show<SetPinViewModel>();
+        await setPin.ContinueCommand.ExecuteAsync();
+        Assert.Null(SettingsService.Pin);
         (setPin.Key_1, setPin.Key_2, setPin.Key_3, setPin.Key_4) = ("1", "2", "3", "4");
         (setPin.VerifyKey_1, setPin.VerifyKey_2, setPin.VerifyKey_3, setPin.VerifyKey_4) = ("1", "2", "3", "5");
 
@@ -111,6 +113,7 @@ public class StartJobsTests
         var token = host.Messenger.Subscribe<PinVerifiedMessage>(results.Add);
         var verify = await host.Show<VerifyPinViewModel>();
         (verify.Key_1, verify.Key_2, verify.Key_3, verify.Key_4) = ("2", "5", "8", "1");
+        verify.ViewDestroy(viewFinishing: false);
 
         await verify.ContinueCommand.ExecuteAsync();
         Assert.Same(verify, host.Top);

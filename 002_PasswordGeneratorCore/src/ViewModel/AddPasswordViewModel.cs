@@ -56,9 +56,9 @@ namespace PasswordGenerator.Core.ViewModel
                     }
 
 
-                    // The match ignores case and surrounding whitespace, so "Abc " and "abc" count
-                    // as equal. Only Password_1, trimmed, is stored.
-                    IsPassword_2_Valid = Password_1.ToLower().Trim().Equals(Password_2.ToLower().Trim());
+                    // The match ignores surrounding whitespace, so "Abc " and "Abc" count as equal.
+                    // Only Password_1, trimmed, is stored.
+                    IsPassword_2_Valid = Password_1.Trim().Equals(Password_2.Trim());
 
                     if (!IsPassword_2_Valid)
                     {

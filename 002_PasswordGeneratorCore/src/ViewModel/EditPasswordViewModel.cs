@@ -53,9 +53,9 @@ namespace PasswordGenerator.Core.ViewModel
                             return;
                         }
 
-                        // Same rule as adding: case and surrounding whitespace are ignored, and
-                        // only trimmed Password_1 is encrypted.
-                        IsPassword_2_Valid = Password_1.ToLower().Trim().Equals(Password_2.ToLower().Trim());
+                        // Same rule as adding: surrounding whitespace is ignored, and only trimmed
+                        // Password_1 is encrypted.
+                        IsPassword_2_Valid = Password_1.Trim().Equals(Password_2.Trim());
 
                         if (!IsPassword_2_Valid)
                         {

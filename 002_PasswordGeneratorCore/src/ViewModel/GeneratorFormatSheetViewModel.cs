@@ -44,8 +44,8 @@ public class GeneratorFormatSheetViewModel : BaseViewModel
         get
         {
             // The selected item is derived from the saved setting, not stored here, so it always
-            // mirrors SettingsService.
-            return Formats.FirstOrDefault(x => x.Value == SettingsService.SelectedFormat);
+            // mirrors SettingsService. It is null until Formats is filled.
+            return Formats?.FirstOrDefault(x => x.Value == SettingsService.SelectedFormat);
         }
         set
         {

@@ -186,10 +186,12 @@ public class GeneratorViewModel : BaseViewModel
                 // Failures are logged only, and GeneratedPassword keeps its previous value.
                 Log.LogError(ex.Message);
             }
+            finally
+            {
+                // Hidden once the new password is in place, or the generation failed.
+                loaderService.HideLoading();
+            }
         });
-
-        // Runs right after the work is queued, without waiting for it to finish.
-        loaderService.HideLoading();
     }));
 
     private IMvxAsyncCommand _formatCommand;

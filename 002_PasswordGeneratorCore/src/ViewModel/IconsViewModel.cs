@@ -69,10 +69,10 @@ public class IconsViewModel : BaseViewModel<string>
 
     private void SetSelectedIcon()
     {
-        // A saved icon equal to "ic_insert" or empty falls back to checking the first icon;
-        // otherwise the matching icon is checked.
+        // A saved icon equal to "ic_insert", empty or not in the list falls back to checking the
+        // first icon; otherwise the matching icon is checked.
         if (!string.IsNullOrEmpty(selectedIcon) && selectedIcon != "ic_insert")
-            Icons.FirstOrDefault(x => x.Value == selectedIcon).IsChecked = true;
+            (Icons.FirstOrDefault(x => x.Value == selectedIcon) ?? Icons.First()).IsChecked = true;
         else
             Icons.First().IsChecked = true;
     }

@@ -53,9 +53,8 @@ namespace PasswordGenerator.Core.ViewModel
 					});
 				}
 
-				// The backing field is set directly, so this default selection is not written to
-				// settings; only a user choice through the setter stores a type.
-				_selectedAuthorizationType = AuthorizationTypes.FirstOrDefault();
+				// The default selection goes through the setter, so the type shown is the type stored.
+				SelectedAuthorizationType = AuthorizationTypes.FirstOrDefault();
 			});
 		}
 

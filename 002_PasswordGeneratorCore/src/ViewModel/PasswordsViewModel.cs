@@ -19,7 +19,7 @@ public class PasswordsViewModel : BaseViewModel
 {
     private readonly IPasswordRepository _passwordRepository;
 
-    private List<PasswordModel> allPasswords;
+    private readonly List<PasswordModel> allPasswords = new();
 
     private MvxSubscriptionToken addPasswordToken;
     private MvxSubscriptionToken updatePasswordToken;
@@ -34,12 +34,12 @@ public class PasswordsViewModel : BaseViewModel
     {
         base.ViewCreated();
 
-        // Loading happens in the background, so allPasswords stays null until it finishes. An add
-        // message or a search arriving earlier would hit a null list.
+        // Loading happens in the background, so allPasswords stays empty until it finishes. What an
+        // add message brought in meanwhile is kept, and not loaded twice.
         Task.Run(async () =>
         {
             var passwords = await _passwordRepository.GetAll();
-            allPasswords = passwords.Select(x => new PasswordModel(x)).ToList();
+            allPasswords.AddRange(passwords.Where(x => allPasswords.All(p => p.Entity.Id != x.Id)).Select(x => new PasswordModel(x)).ToList());
             Passwords = new MvxObservableCollection<PasswordModel>(allPasswords.OrderByDescending(x => x.Entity.LastModifiedDate));
         });
 
@@ -55,8 +55,8 @@ public class PasswordsViewModel : BaseViewModel
         updatePasswordToken = messenger.Subscribe<UpdatePasswordMessage>(msg =>
         {
             var password = allPasswords.FirstOrDefault(x => x.Entity.Id == msg.Entity.Id);
-            // Assumes the id exists in the list. An unknown id leaves password null, and this line
-            // throws.
+            // An id not in the list, such as one not loaded yet, is skipped.
+            if (password is null) { return; }
             password.Entity = msg.Entity;
             password.Icon = msg.Entity.Icon;
             password.Tag = msg.Entity.Tag;

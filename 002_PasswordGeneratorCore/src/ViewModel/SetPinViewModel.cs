@@ -24,11 +24,11 @@ public class SetPinViewModel : BaseViewModel
                 (_continueCommand = new MvxAsyncCommand(async () =>
                 {
                     // Each digit is compared with its confirmation separately so the view can flag
-                    // exactly which positions differ.
-                    IsValidVerifyKey_1 = Key_1 == VerifyKey_1;
-                    IsValidVerifyKey_2 = Key_2 == VerifyKey_2;
-                    IsValidVerifyKey_3 = Key_3 == VerifyKey_3;
-                    IsValidVerifyKey_4 = Key_4 == VerifyKey_4;
+                    // exactly which positions differ or are empty.
+                    IsValidVerifyKey_1 = !string.IsNullOrEmpty(Key_1) && Key_1 == VerifyKey_1;
+                    IsValidVerifyKey_2 = !string.IsNullOrEmpty(Key_2) && Key_2 == VerifyKey_2;
+                    IsValidVerifyKey_3 = !string.IsNullOrEmpty(Key_3) && Key_3 == VerifyKey_3;
+                    IsValidVerifyKey_4 = !string.IsNullOrEmpty(Key_4) && Key_4 == VerifyKey_4;
 
                     if (IsValidVerifyKey_1 && IsValidVerifyKey_2 && IsValidVerifyKey_3 && IsValidVerifyKey_4)
                     {

@@ -75,8 +75,10 @@ namespace PasswordGenerator.Core.ViewModel
 
 		public override void ViewDestroy(bool viewFinishing = true)
 		{
-            // Sent on every destroy, so leaving without a correct PIN reports failure as well.
-            messenger.Publish(isVerified ? new PinVerifiedMessage(this, true, false) : new PinVerifiedMessage(this, false, true));
+            // Sent when the screen finishes, so leaving without a correct PIN reports failure as well;
+            // a view recreated for a configuration change reports nothing.
+            if (viewFinishing)
+                messenger.Publish(isVerified ? new PinVerifiedMessage(this, true, false) : new PinVerifiedMessage(this, false, true));
 
             base.ViewDestroy(viewFinishing);
 		}
