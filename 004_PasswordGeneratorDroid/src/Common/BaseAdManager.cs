@@ -14,7 +14,7 @@ namespace PasswordGenerator.Droid.Common;
 
 /// <summary>
 /// Tracks the foreground activity through application lifecycle callbacks so ads can be shown over
-/// it; it is null after an activity is destroyed.
+/// it; it is null after that activity is destroyed.
 /// </summary>
 public class BaseAdManager: Java.Lang.Object, global::Android.App.Application.IActivityLifecycleCallbacks
 {
@@ -49,7 +49,8 @@ public class BaseAdManager: Java.Lang.Object, global::Android.App.Application.IA
 
 	public void OnActivityDestroyed(Activity activity)
 	{
-		currentActivity = null;
+		if (currentActivity == activity)
+			currentActivity = null;
 	}
 
 	public void OnActivityResumed(Activity activity)

@@ -100,12 +100,12 @@ public class ConsentManager : Java.Lang.Object, IConsentInformationOnConsentInfo
 
 		switch (consentState)
 		{
-			// Required or Obtained count as personalized consent; any other status stores
-			// non-personalized.
-			case ConsentInformation.ConsentStatus.Required:
+			// Only Obtained counts as personalized consent; Required (no consent given) and any
+			// other status store non-personalized.
 			case ConsentInformation.ConsentStatus.Obtained:
 				SettingsService.Npa = "0";
 				break;
+			case ConsentInformation.ConsentStatus.Required:
 			default:
 				SettingsService.Npa = "1";
 				break;

@@ -44,7 +44,8 @@ public class CustomTextWatcher : Java.Lang.Object, ITextWatcher, INoCopySpan
 
 	public void BeforeTextChanged(ICharSequence s, int start, int count, int after)
 	{
-		beforeStr = s;
+		// A copy: s is the live text, which the edit changes before AfterTextChanged.
+		beforeStr = new Java.Lang.String(s.ToString());
 	}
 
 	public void OnTextChanged(ICharSequence s, int start, int before, int count)

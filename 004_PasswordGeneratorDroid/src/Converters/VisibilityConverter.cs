@@ -5,8 +5,8 @@ using MvvmCross.UI;
 namespace PasswordGenerator.Droid.Converters;
 
 /// <summary>
-/// Null parameter hides by collapsing, "hidden" keeps layout space; any other parameter always
-/// collapses, even for true.
+/// "hidden" parameter hides keeping layout space; a null or any other parameter hides by
+/// collapsing.
 /// </summary>
 public class VisibilityConverter : MvxBaseVisibilityValueConverter<bool>
 {
@@ -16,6 +16,6 @@ public class VisibilityConverter : MvxBaseVisibilityValueConverter<bool>
 
         if (parameter.ToString() == "hidden") return value ? MvxVisibility.Visible : MvxVisibility.Hidden;
 
-        return MvxVisibility.Collapsed;
+        return value ? MvxVisibility.Visible : MvxVisibility.Collapsed;
     }
 }

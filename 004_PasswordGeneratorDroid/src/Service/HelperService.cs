@@ -185,8 +185,8 @@ public class HelperService : IHelperService
     }
 
     /// <summary>
-    /// Returns true when the file is already absent, so callers can treat true as "not there any
-    /// more".
+    /// Returns true when the file is absent or deleted, so callers can treat true as "not there
+    /// any more".
     /// </summary>
     public bool CheckAndDeleteFile(string filename)
     {
@@ -195,7 +195,7 @@ public class HelperService : IHelperService
 
         try
         {
-            path.Delete();
+            if (!path.Delete()) return false;
         }
         catch (Exception ex)
         {

@@ -36,8 +36,8 @@ public class GeneratorFragment : BaseFragment<GeneratorViewModel>, IMenuProvider
     {
         base.OnViewCreated(view, savedInstanceState);
         (MainActivity.Instance.ViewModel as BaseViewModel)!.Title = GetTranslation(Generator);
-        // Subscribed in OnViewCreated and removed in OnDestroyView so a recreated view never
-        // handles events twice.
+        // Subscribed and the menu provider added in OnViewCreated, both removed in OnDestroyView
+        // so a recreated view never handles events twice.
         ViewModel!.SheduleLayoutAnimationEvent += SheduleLayoutAnimationEvent_Handler;
         RequireActivity().AddMenuProvider(this);
         ViewModel!.ShowAdEvent += ShowAdEvent_Handler;
@@ -47,6 +47,7 @@ public class GeneratorFragment : BaseFragment<GeneratorViewModel>, IMenuProvider
     {
         ViewModel!.SheduleLayoutAnimationEvent -= SheduleLayoutAnimationEvent_Handler;
         ViewModel!.ShowAdEvent -= ShowAdEvent_Handler;
+        RequireActivity().RemoveMenuProvider(this);
         base.OnDestroyView();
     }
 
