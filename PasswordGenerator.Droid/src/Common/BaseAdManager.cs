@@ -1,8 +1,8 @@
 using Android.App;
 using Android.Gms.Ads;
 using Android.OS;
-using Com.Solvevo.Mediation.Adapters;
-using Com.Solvevo.Sdk;
+using Com.Applovin.Mediation.Adapters;
+using Com.Applovin.Sdk;
 using Com.Google.Ads.Mediation.Vungle;
 using Google.Ads.Mediation.Admob;
 using Microsoft.Extensions.Logging;
@@ -75,9 +75,9 @@ public class BaseAdManager: Java.Lang.Object, global::Android.App.Application.IA
 		// ConsentManager stores.
 		extrasBundle.PutString("npa", SettingsService.Npa);
 
-		// SolveVo and Vungle take consent through their own SDK calls, so both are set each time
+		// AppLovin and Vungle take consent through their own SDK calls, so both are set each time
 		// a request is built.
-		SolveVoPrivacySettings.SetHasUserConsent(SettingsService.Npa == "0", global::Android.App.Application.Context);
+		AppLovinPrivacySettings.SetHasUserConsent(SettingsService.Npa == "0", global::Android.App.Application.Context);
 		
 		Vungle.UpdateConsentStatus(SettingsService.Npa == "0" ? Vungle.Consent.OptedIn : Vungle.Consent.OptedOut,
 			"1.0.0");
@@ -85,7 +85,7 @@ public class BaseAdManager: Java.Lang.Object, global::Android.App.Application.IA
 		return new AdRequest
 			.Builder()
 			.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(AdMobAdapter)), extrasBundle)
-			.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(SolveVoMediationAdapter)), extrasBundle)
+			.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(AppLovinMediationAdapter)), extrasBundle)
 			.AddNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(VungleMediationAdapter)), extrasBundle)
 			.Build();
 	}

@@ -4,10 +4,10 @@ using System.Diagnostics;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Solvevo.Array.Apphub.Aidl {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']"
-	[global::Android.Runtime.Register ("com/solvevo/array/apphub/aidl/IAppHubService$Default", DoNotGenerateAcw=true)]
-	public class AppHubServiceDefault : global::Java.Lang.Object, global::Com.Solvevo.Array.Apphub.Aidl.IAppHubService {
+namespace Com.Applovin.Array.Apphub.Aidl {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']"
+	[global::Android.Runtime.Register ("com/applovin/array/apphub/aidl/IAppHubService$Default", DoNotGenerateAcw=true)]
+	public class AppHubServiceDefault : global::Java.Lang.Object, global::Com.Applovin.Array.Apphub.Aidl.IAppHubService {
 		static Delegate cb_getAppHubVersionCode;
 
 		static Delegate cb_getEnabledFeatures;
@@ -16,13 +16,13 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 
 		static Delegate cb_asBinder;
 
-		static Delegate cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+		static Delegate cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 
 		static Delegate cb_dismissDirectDownloadAppDetails_Ljava_lang_String_;
 
-		static Delegate cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+		static Delegate cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 
-		static Delegate cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+		static Delegate cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 
 		/// <summary>
 		/// This is the JNI class reference shared by all instances. It is read from _members each
@@ -97,12 +97,12 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 		{
 			// DoNotTransfer is used because JNI owns the incoming reference for the length of the
 			// call. Taking ownership would free a reference the caller still uses.
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.AppHubVersionCode;
 		}
 
 		public virtual unsafe long AppHubVersionCode {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getAppHubVersionCode' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getAppHubVersionCode' and count(parameter)=0]"
 			[Register ("getAppHubVersionCode", "()J", "GetGetAppHubVersionCodeHandler")]
 			get {
 				// The lookup key is the method name, a dot and the JNI signature. It must stay
@@ -121,14 +121,14 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 
 		static IntPtr n_GetEnabledFeatures (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The result is a new local reference handed back to Java, which then owns it. A null
 			// Bundle becomes a zero handle, so Java receives null.
 			return JNIEnv.ToLocalJniHandle (__this.EnabledFeatures);
 		}
 
 		public virtual unsafe global::Android.OS.Bundle EnabledFeatures {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getEnabledFeatures' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getEnabledFeatures' and count(parameter)=0]"
 			[Register ("getEnabledFeatures", "()Landroid/os/Bundle;", "GetGetEnabledFeaturesHandler")]
 			get {
 				const string __id = "getEnabledFeatures.()Landroid/os/Bundle;";
@@ -148,14 +148,14 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 
 		static IntPtr n_GetRandomUserToken (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The managed string is copied into a new Java string, which becomes the return value.
 			// A null token comes back to Java as null.
 			return JNIEnv.NewString (__this.RandomUserToken);
 		}
 
 		public virtual unsafe string RandomUserToken {
-			// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getRandomUserToken' and count(parameter)=0]"
+			// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='getRandomUserToken' and count(parameter)=0]"
 			[Register ("getRandomUserToken", "()Ljava/lang/String;", "GetGetRandomUserTokenHandler")]
 			get {
 				const string __id = "getRandomUserToken.()Ljava/lang/String;";
@@ -175,12 +175,12 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 
 		static IntPtr n_AsBinder (IntPtr jnienv, IntPtr native__this)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// A null binder returns a zero handle, so Java sees null.
 			return JNIEnv.ToLocalJniHandle (__this.AsBinder ());
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='asBinder' and count(parameter)=0]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='asBinder' and count(parameter)=0]"
 		[Register ("asBinder", "()Landroid/os/IBinder;", "GetAsBinderHandler")]
 		public virtual unsafe global::Android.OS.IBinder AsBinder ()
 		{
@@ -189,35 +189,35 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 			return global::Java.Lang.Object.GetObject<global::Android.OS.IBinder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 		}
 
-		static Delegate GetDirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
+		static Delegate GetDirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
 		{
 			// This handler and the one for ShowDirectDownloadAppDetailsWithExtra share the same
 			// three-argument delegate shape. The cache fields stay separate, so each native method
 			// keeps its own delegate.
-			if (cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
-				cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLLL_V) n_DirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
-			return cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+			if (cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
+				cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLLL_V) n_DirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
+			return cb_directInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 		}
 
-		static void n_DirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+		static void n_DirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The string is copied. The Bundle and callback wrappers do not own the caller's
 			// references, so those references stay valid only for this callback. Keeping them for
 			// later requires the wrappers' own handles, not these raw pointers.
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.Bundle p1 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle> (native_p1, JniHandleOwnership.DoNotTransfer);
-			global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2 = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2 = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
 			// Calling through the virtual method means a managed subclass override handles calls
 			// that Java makes into this object.
 			__this.DirectInstall (p0, p1, p2);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='directInstall' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle'] and parameter[3][@type='com.solvevo.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
-		[Register ("directInstall", "(Ljava/lang/String;Landroid/os/Bundle;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetDirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
-		public virtual unsafe void DirectInstall (string p0, global::Android.OS.Bundle p1, global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2)
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='directInstall' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle'] and parameter[3][@type='com.applovin.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
+		[Register ("directInstall", "(Ljava/lang/String;Landroid/os/Bundle;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetDirectInstall_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
+		public virtual unsafe void DirectInstall (string p0, global::Android.OS.Bundle p1, global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2)
 		{
-			const string __id = "directInstall.(Ljava/lang/String;Landroid/os/Bundle;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
+			const string __id = "directInstall.(Ljava/lang/String;Landroid/os/Bundle;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
 			// This local reference is deleted in the finally block, so it is not leaked even when
 			// the Java method throws. Local reference slots are limited per native frame.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -247,14 +247,14 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 
 		static void n_DismissDirectDownloadAppDetails_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			// The id string reaches the managed method as a copied string, or as null when Java
 			// passed null.
 			__this.DismissDirectDownloadAppDetails (p0);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='dismissDirectDownloadAppDetails' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='dismissDirectDownloadAppDetails' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("dismissDirectDownloadAppDetails", "(Ljava/lang/String;)V", "GetDismissDirectDownloadAppDetails_Ljava_lang_String_Handler")]
 		public virtual unsafe void DismissDirectDownloadAppDetails (string p0)
 		{
@@ -271,26 +271,26 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 			}
 		}
 
-		static Delegate GetShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
+		static Delegate GetShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
 		{
-			if (cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
-				cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLL_V) n_ShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
-			return cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+			if (cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
+				cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLL_V) n_ShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
+			return cb_showDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 		}
 
-		static void n_ShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+		static void n_ShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p1 = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p1, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p1 = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p1, JniHandleOwnership.DoNotTransfer);
 			__this.ShowDirectDownloadAppDetails (p0, p1);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='showDirectDownloadAppDetails' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='com.solvevo.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
-		[Register ("showDirectDownloadAppDetails", "(Ljava/lang/String;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
-		public virtual unsafe void ShowDirectDownloadAppDetails (string p0, global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p1)
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='showDirectDownloadAppDetails' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='com.applovin.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
+		[Register ("showDirectDownloadAppDetails", "(Ljava/lang/String;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetShowDirectDownloadAppDetails_Ljava_lang_String_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
+		public virtual unsafe void ShowDirectDownloadAppDetails (string p0, global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p1)
 		{
-			const string __id = "showDirectDownloadAppDetails.(Ljava/lang/String;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
+			const string __id = "showDirectDownloadAppDetails.(Ljava/lang/String;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
 			// The callback is optional, and null reaches Java as null. Only p1 needs to be kept
 			// alive here, because the string has already been copied into native_p0.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -305,27 +305,27 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 			}
 		}
 
-		static Delegate GetShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
+		static Delegate GetShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler ()
 		{
-			if (cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
-				cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLLL_V) n_ShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
-			return cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
+			if (cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ == null)
+				cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLLL_V) n_ShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_);
+			return cb_showDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_;
 		}
 
-		static void n_ShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+		static void n_ShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
 		{
-			global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault __this = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.AppHubServiceDefault> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.Bundle p1 = global::Java.Lang.Object.GetObject<global::Android.OS.Bundle> (native_p1, JniHandleOwnership.DoNotTransfer);
-			global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2 = global::Java.Lang.Object.GetObject<global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
+			global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2 = global::Java.Lang.Object.GetObject<global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
 			__this.ShowDirectDownloadAppDetailsWithExtra (p0, p1, p2);
 		}
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.solvevo.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='showDirectDownloadAppDetailsWithExtra' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle'] and parameter[3][@type='com.solvevo.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
-		[Register ("showDirectDownloadAppDetailsWithExtra", "(Ljava/lang/String;Landroid/os/Bundle;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_solvevo_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
-		public virtual unsafe void ShowDirectDownloadAppDetailsWithExtra (string p0, global::Android.OS.Bundle p1, global::Com.Solvevo.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2)
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.applovin.array.apphub.aidl']/interface[@name='IAppHubService.Default']/method[@name='showDirectDownloadAppDetailsWithExtra' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='android.os.Bundle'] and parameter[3][@type='com.applovin.array.apphub.aidl.IAppHubDirectDownloadServiceCallback']]"
+		[Register ("showDirectDownloadAppDetailsWithExtra", "(Ljava/lang/String;Landroid/os/Bundle;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V", "GetShowDirectDownloadAppDetailsWithExtra_Ljava_lang_String_Landroid_os_Bundle_Lcom_applovin_array_apphub_aidl_IAppHubDirectDownloadServiceCallback_Handler")]
+		public virtual unsafe void ShowDirectDownloadAppDetailsWithExtra (string p0, global::Android.OS.Bundle p1, global::Com.Applovin.Array.Apphub.Aidl.IAppHubDirectDownloadServiceCallback p2)
 		{
-			const string __id = "showDirectDownloadAppDetailsWithExtra.(Ljava/lang/String;Landroid/os/Bundle;Lcom/solvevo/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
+			const string __id = "showDirectDownloadAppDetailsWithExtra.(Ljava/lang/String;Landroid/os/Bundle;Lcom/applovin/array/apphub/aidl/IAppHubDirectDownloadServiceCallback;)V";
 			// The local reference here is released in the finally block, in the same way as in
 			// DirectInstall.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
@@ -347,6 +347,6 @@ namespace Com.Solvevo.Array.Apphub.Aidl {
 		/// call below looks up its method through this object, so a mismatch would break each call
 		/// when it looks up its method.
 		/// </summary>
-		static readonly JniPeerMembers _members = new XAPeerMembers ("com/solvevo/array/apphub/aidl/IAppHubService$Default", typeof (AppHubServiceDefault));
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/applovin/array/apphub/aidl/IAppHubService$Default", typeof (AppHubServiceDefault));
 	}
 }

@@ -2,9 +2,9 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace Com.Solvevo.Impl.Sdk.Utils {
-	[global::Android.Runtime.Register ("com/solvevo/impl/sdk/utils/SolveVoSdkExtraParameterKey", DoNotGenerateAcw=true)]
-	public class SolveVoSdkExtraParameterKey : global::Java.Lang.Object {
+namespace Com.Applovin.Impl.Sdk.Utils {
+	[global::Android.Runtime.Register ("com/applovin/impl/sdk/utils/AppLovinSdkExtraParameterKey", DoNotGenerateAcw=true)]
+	public class AppLovinSdkExtraParameterKey : global::Java.Lang.Object {
 		/// <summary>
 		/// Each Register name is the Java field name, while the string value is the key the SDK
 		/// reads, so the two differ and only the value should be passed to the SDK.
@@ -88,10 +88,10 @@ namespace Com.Solvevo.Impl.Sdk.Utils {
 		/// Used by the runtime to wrap an existing Java object; transfer decides whether this
 		/// wrapper takes ownership of the reference.
 		/// </summary>
-		protected SolveVoSdkExtraParameterKey (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+		protected AppLovinSdkExtraParameterKey (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		[Register (".ctor", "()V", "")]
-		public unsafe SolveVoSdkExtraParameterKey () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe AppLovinSdkExtraParameterKey () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A non-zero handle means a subclass or activation path has already bound a Java peer,
 			// so creating a second instance would orphan one.
@@ -113,6 +113,6 @@ namespace Com.Solvevo.Impl.Sdk.Utils {
 		/// attribute on the class, or JNI lookups resolve to a different type.
 		/// </summary>
 		static readonly JniPeerMembers _members =
-			new XAPeerMembers ("com/solvevo/impl/sdk/utils/SolveVoSdkExtraParameterKey", typeof (SolveVoSdkExtraParameterKey));
+			new XAPeerMembers ("com/applovin/impl/sdk/utils/AppLovinSdkExtraParameterKey", typeof (AppLovinSdkExtraParameterKey));
 	}
 }
