@@ -17,7 +17,7 @@ public interface IPopupService
     /// <summary>
     /// The view is object so no platform view type is needed here.
     /// </summary>
-    void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "", Action action = null);
+    void ShowSnackBar(object view, string message, int duration, string actionText = "", Action action = null);
 
     void ShowCheckBoxPopup(string title, List<CheckBoxModel> items, Action actionSave, Action actionCancel);
 

@@ -21,7 +21,7 @@ public class PopupService : IPopupService
 
     public void ShowToast(string message, bool isLongToastLength = false) => Console.WriteLine($"[toast] {message}");
 
-    public void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "", Action action = null) =>
+    public void ShowSnackBar(object view, string message, int duration, string actionText = "", Action action = null) =>
         Console.WriteLine($"[snackbar] {message} {actionText}");
 
     public void ShowCheckBoxPopup(string title, List<CheckBoxModel> items, Action actionSave, Action actionCancel) =>

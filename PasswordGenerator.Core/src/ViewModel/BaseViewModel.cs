@@ -74,10 +74,10 @@ namespace PasswordGenerator.Core.ViewModel
             logger = logProvider.CreateLogger(this.GetType().Name);
         }
 
-        public void ShowSnackbar(object view, string message, int lengthIndefinite, LanguageKey? actionKey = null, Action action = null)
+        public void ShowSnackbar(object view, string message, int duration, LanguageKey? actionKey = null, Action action = null)
         {
             // With no action key, the action text passed on is empty.
-            popupService.ShowSnackBar(view, message, lengthIndefinite, actionKey.HasValue ? GetTranslation(actionKey.Value) : string.Empty, action);
+            popupService.ShowSnackBar(view, message, duration, actionKey.HasValue ? GetTranslation(actionKey.Value) : string.Empty, action);
         }
 
         public void ShowToast(LanguageKey key, bool isLongToast = false)

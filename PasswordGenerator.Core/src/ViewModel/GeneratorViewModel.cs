@@ -26,7 +26,7 @@ public class GeneratorViewModel : BaseViewModel
 
     private SimplePasswordModel simplePassword;
 
-    public EventHandler SheduleLayoutAnimationEvent { get; set; }
+    public EventHandler ScheduleLayoutAnimationEvent { get; set; }
 
     public GeneratorViewModel(ILoggerFactory logProvider, IMvxNavigationService navigationService) : base(logProvider, navigationService)
     {
@@ -155,21 +155,21 @@ public class GeneratorViewModel : BaseViewModel
             {
                 if (IsAdvancedPasswords)
                 {
-                    bool hasUpper = true;
-                    bool hasLower = true;
+                    bool includeLowercase = true;
+                    bool includeUppercase = true;
 
                     // When only one case is selected, the other flag is turned off. When both or
                     // neither are selected, both flags stay true.
                     if (IsLowercaseSelected && !IsUppercaseSelected)
                     {
-                        hasLower = false;
+                        includeUppercase = false;
                     }
                     else if (!IsLowercaseSelected && IsUppercaseSelected)
                     {
-                        hasUpper = false;
+                        includeLowercase = false;
                     }
 
-                    GeneratedPassword = new Password(hasUpper, hasLower, IsNumbersSelected, IsSymbolsSelected, PasswordLength).Next();
+                    GeneratedPassword = new Password(includeLowercase, includeUppercase, IsNumbersSelected, IsSymbolsSelected, PasswordLength).Next();
                 }
                 else
                 {
@@ -399,7 +399,7 @@ public class GeneratorViewModel : BaseViewModel
             RaisePropertyChanged(nameof(IsAdvancedPasswords));
             // The view is told to animate before regeneration, since switching modes changes which
             // options are visible.
-            SheduleLayoutAnimationEvent?.Invoke(this, EventArgs.Empty);
+            ScheduleLayoutAnimationEvent?.Invoke(this, EventArgs.Empty);
             ProcessGenerateCommand.Execute();
         }
     }

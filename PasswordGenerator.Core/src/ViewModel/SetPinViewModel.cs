@@ -183,16 +183,16 @@ public class SetPinViewModel : BaseViewModel
         }
     }
 
-    bool _isValidVverifyKey_3 = true;
+    bool _isValidVerifyKey_3 = true;
     public bool IsValidVerifyKey_3
     {
         get
         {
-            return _isValidVverifyKey_3;
+            return _isValidVerifyKey_3;
         }
         set
         {
-            SetProperty(ref _isValidVverifyKey_3, value);
+            SetProperty(ref _isValidVerifyKey_3, value);
         }
     }
 

@@ -32,7 +32,7 @@ public class SliderValueMvxTargetBinding : MvxTargetBinding<Slider, int>
         // if it is not found, no listener is added, but _subscribed is still set.
         var clazz = Class.ForName("com.google.android.material.slider.BaseSlider");
         var addOnChangeListener = clazz.GetDeclaredMethods().FirstOrDefault(x => x.Name == "addOnChangeListener");
-        addOnChangeListener?.Invoke(Target, new MyOnSliderTouchListener(this));
+        addOnChangeListener?.Invoke(Target, new SliderChangeListener(this));
         _subscribed = true;
     }
 
@@ -51,11 +51,11 @@ public class SliderValueMvxTargetBinding : MvxTargetBinding<Slider, int>
         }
     }
         
-    private class MyOnSliderTouchListener : Java.Lang.Object, Google.Android.Material.Slider.IBaseOnChangeListener
+    private class SliderChangeListener : Java.Lang.Object, Google.Android.Material.Slider.IBaseOnChangeListener
     {
         private SliderValueMvxTargetBinding _parent;
 
-        public MyOnSliderTouchListener(SliderValueMvxTargetBinding parent)
+        public SliderChangeListener(SliderValueMvxTargetBinding parent)
         {
             _parent = parent;
         }

@@ -49,7 +49,7 @@ public class PopupService : IPopupService
         {
             Context.RunOnUiThread(() =>
             {
-                var alierDialog = new MaterialAlertDialogBuilder(Context, Resource.Style.DefaultAlertDialog)
+                var builder = new MaterialAlertDialogBuilder(Context, Resource.Style.DefaultAlertDialog)
                     .SetTitle(title)
                     .SetMessage(content)
                     .SetPositiveButton(firstButtonText, (_, _) => { firstButtonAction(); })
@@ -57,9 +57,9 @@ public class PopupService : IPopupService
 
                 // The negative button appears only when both its text and its action are given.
                 if (!string.IsNullOrEmpty(secondButtonText) && secondButtonAction != null)
-                    alierDialog.SetNegativeButton(secondButtonText, (_, _) => { secondButtonAction(); });
+                    builder.SetNegativeButton(secondButtonText, (_, _) => { secondButtonAction(); });
 
-                var alert = alierDialog.Create();
+                var alert = builder.Create();
                 // The listener recolours the buttons once they exist, which is only after the
                 // dialog is shown.
                 alert.SetOnShowListener(new OnShowListener(alert));
@@ -90,14 +90,14 @@ public class PopupService : IPopupService
         }
     }
 
-    public void ShowSnackBar(object view, string message, int lengthIndefinite, string actionText = "",
+    public void ShowSnackBar(object view, string message, int duration, string actionText = "",
         Action action = null)
     {
         try
         {
             Context.RunOnUiThread(() =>
             {
-                var snackBar = Snackbar.Make((View)view, message, lengthIndefinite);
+                var snackBar = Snackbar.Make((View)view, message, duration);
                 if (action != null)
                     snackBar.SetAction(actionText, _ => { action(); });
 

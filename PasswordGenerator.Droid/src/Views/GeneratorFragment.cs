@@ -38,14 +38,14 @@ public class GeneratorFragment : BaseFragment<GeneratorViewModel>, IMenuProvider
         (MainActivity.Instance.ViewModel as BaseViewModel)!.Title = GetTranslation(Generator);
         // Subscribed and the menu provider added in OnViewCreated, both removed in OnDestroyView
         // so a recreated view never handles events twice.
-        ViewModel!.SheduleLayoutAnimationEvent += SheduleLayoutAnimationEvent_Handler;
+        ViewModel!.ScheduleLayoutAnimationEvent += ScheduleLayoutAnimationEvent_Handler;
         RequireActivity().AddMenuProvider(this);
         ViewModel!.ShowAdEvent += ShowAdEvent_Handler;
     }
 
     public override void OnDestroyView()
     {
-        ViewModel!.SheduleLayoutAnimationEvent -= SheduleLayoutAnimationEvent_Handler;
+        ViewModel!.ScheduleLayoutAnimationEvent -= ScheduleLayoutAnimationEvent_Handler;
         ViewModel!.ShowAdEvent -= ShowAdEvent_Handler;
         RequireActivity().RemoveMenuProvider(this);
         base.OnDestroyView();
@@ -107,7 +107,7 @@ public class GeneratorFragment : BaseFragment<GeneratorViewModel>, IMenuProvider
         return false;
     }
 
-    private void SheduleLayoutAnimationEvent_Handler(object? sender, EventArgs e)
+    private void ScheduleLayoutAnimationEvent_Handler(object? sender, EventArgs e)
     {
         // Animates only the layout that matches the current mode, simple or advanced.
         if (ViewModel!.IsAdvancedPasswords)
