@@ -19,22 +19,19 @@ namespace PasswordGenerator.DataAccess.Repository
         public async Task<bool> Add(PasswordEntity password)
         {
             // InsertAsync returns the number of rows inserted, so zero means nothing was stored.
-            var rowCount = await Connection.InsertAsync(password);
-            return rowCount != 0;
+            return await Connection.InsertAsync(password) != 0;
         }
         public async Task<bool> Update(PasswordEntity password)
         {
             // UpdateAsync matches on the primary key; zero rows means no entry with that key
             // exists.
-            var rowsCount = await Connection.UpdateAsync(password);
-            return rowsCount != 0;
+            return await Connection.UpdateAsync(password) != 0;
         }
         public async Task<bool> Delete(Guid id)
         {
             // Deleting by Guid relies on PasswordEntity having a primary key of that type; an
             // unknown id returns false.
-            var rowsCount = await Connection.DeleteAsync<PasswordEntity>(id);
-            return rowsCount != 0;
+            return await Connection.DeleteAsync<PasswordEntity>(id) != 0;
         }
     }
 

@@ -51,8 +51,7 @@ public class MyAppOpenAdLoadCallback : FixedAppOpenAdLoadCallback
     {
         base.OnAdFailedToLoad(loadAdError);
 
-        var exception = new Exception($"{TAG}.OnAdFailedToLoad: {loadAdError.Message}");
-        _logger.LogError(exception, "");
+        _logger.LogError(new Exception($"{TAG}.OnAdFailedToLoad: {loadAdError.Message}"), "");
 
         // Nothing is retried here; any retry depends on the failure handler.
         OnAdFailedToLoadEvent?.Invoke(this, EventArgs.Empty);

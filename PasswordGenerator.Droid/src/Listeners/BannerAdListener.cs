@@ -45,8 +45,7 @@ public class BannerAdListener : AdListener
     {
         base.OnAdFailedToLoad(loadAdError);
 
-        var exception = new Exception($"{TAG}.OnAdFailedToLoad: {loadAdError.Message}");
-        _logger.LogError(exception, "");
+        _logger.LogError(new Exception($"{TAG}.OnAdFailedToLoad: {loadAdError.Message}"), "");
 
         Task.Run(async () =>
         {

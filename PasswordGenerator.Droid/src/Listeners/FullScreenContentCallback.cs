@@ -40,8 +40,7 @@ public class FullScreenContentCallback : Android.Gms.Ads.FullScreenContentCallba
     public override void OnAdFailedToShowFullScreenContent(AdError adError)
     {
         base.OnAdFailedToShowFullScreenContent(adError);
-        var exception = new Exception($"{TAG}.OnAdFailedToShowFullScreenContent: {adError.Message}");
-        _logger.LogError(exception, "");
+        _logger.LogError(new Exception($"{TAG}.OnAdFailedToShowFullScreenContent: {adError.Message}"), "");
 
         // The command still runs on failure so the flow waiting behind the ad continues.
         _command.Execute();

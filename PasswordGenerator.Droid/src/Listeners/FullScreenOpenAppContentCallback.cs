@@ -50,8 +50,7 @@ public class FullScreenOpenAppContentCallback : Android.Gms.Ads.FullScreenConten
     public override void OnAdFailedToShowFullScreenContent(AdError adError)
     {
         base.OnAdFailedToShowFullScreenContent(adError);
-        var exception = new Exception($"{TAG}.OnAdFailedToShowFullScreenContent: {adError.Message}");
-        _logger.LogError(exception, "");
+        _logger.LogError(new Exception($"{TAG}.OnAdFailedToShowFullScreenContent: {adError.Message}"), "");
 
         // IsShowingAd and AppOpenAd are left as they were on failure; only the waiting flow is
         // resumed.

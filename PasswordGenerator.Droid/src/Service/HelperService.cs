@@ -214,8 +214,7 @@ public class HelperService : IHelperService
         {
             var clipboardManager =
                 (ClipboardManager)Context.GetSystemService(Android.Content.Context.ClipboardService);
-            var PlainTextClipData = ClipData.NewPlainText("PasswordGenerator", text);
-            clipboardManager.PrimaryClip = PlainTextClipData;
+            clipboardManager.PrimaryClip = ClipData.NewPlainText("PasswordGenerator", text);
 
             // Cleared after the chosen time, unless something else was copied meanwhile.
             new Handler(Looper.MainLooper!).PostDelayed(() =>
@@ -236,10 +235,8 @@ public class HelperService : IHelperService
     public float GetNativeSize(float size)
     {
         var metrics = Application.Context.Resources!.DisplayMetrics;
-        // Despite the name, this converts dp to pixels; for example 10 dp on a 2.0 density screen
-        // returns 20.
-        var sizeInDp = TypedValue.ApplyDimension(ComplexUnitType.Dip, size, metrics);
-        return sizeInDp;
+        // Converts dp to pixels; for example 10 dp on a 2.0 density screen returns 20.
+        return TypedValue.ApplyDimension(ComplexUnitType.Dip, size, metrics);
     }
 
     public List<AppInfo> GetAllInstalledApps()

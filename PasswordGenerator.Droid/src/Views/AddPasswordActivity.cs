@@ -31,10 +31,9 @@ public class AddPasswordActivity : BaseActivity<AddPasswordViewModel>, IMenuProv
     {
         Log.Debug(TAG, $"OnMenuItemSelected: {item.ItemId}");
 
-        int itemId = item.ItemId;
         // Only save is handled; other items, such as toolbar navigation, fall through as
         // unhandled.
-        if (itemId == Resource.Id.save)
+        if (item.ItemId == Resource.Id.save)
         {
             ViewModel!.SaveCommand!.Execute();
             return true;

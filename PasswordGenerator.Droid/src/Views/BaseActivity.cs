@@ -132,7 +132,6 @@ namespace PasswordGenerator.Droid.Views
                 {
                     await Task.Delay(2000);
                     _doubleBackToExitPressedOnce = false;
-                    return;
                 });
             }
         }

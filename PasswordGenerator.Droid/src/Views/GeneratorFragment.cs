@@ -35,7 +35,7 @@ public class GeneratorFragment : BaseFragment<GeneratorViewModel>, IMenuProvider
     public override void OnViewCreated(View view, Bundle? savedInstanceState)
     {
         base.OnViewCreated(view, savedInstanceState);
-        (MainActivity.Instance.ViewModel as BaseViewModel)!.Title = GetTranslation(Generator);
+        MainActivity.Instance.ViewModel!.Title = GetTranslation(Generator);
         // Subscribed and the menu provider added in OnViewCreated, both removed in OnDestroyView
         // so a recreated view never handles events twice.
         ViewModel!.ScheduleLayoutAnimationEvent += ScheduleLayoutAnimationEvent_Handler;

@@ -137,7 +137,6 @@ public class MainActivity : BaseActivity<MainViewModel>, ViewPager.IOnPageChange
         adView.AdSize = AndroidHelper.GetAdSize(this);
         adView.AdListener = new BannerAdListener(adView, this);
 
-        var adRequest = BaseAdManager.GetAdRequest();
-        adView.LoadAd(adRequest!);
+        adView.LoadAd(BaseAdManager.GetAdRequest());
     }
 }
