@@ -6,7 +6,7 @@ using PasswordGenerator.Model.Enums;
 namespace PasswordGenerator.Tests;
 
 /// <summary>
-/// Jobs 6-9: simple and advanced passwords, the generator's sheets, copy, share, QR and the ad step.
+/// Simple and advanced passwords, the generator's sheets, copy, share, QR and the ad step.
 /// </summary>
 public class GeneratorJobsTests
 {

@@ -5,7 +5,7 @@ using PasswordGenerator.Model.Enums;
 namespace PasswordGenerator.Tests;
 
 /// <summary>
-/// Jobs 10-14: saving, listing and searching, the entry sheet behind the sign-in type, editing and
+/// Saving, listing and searching, the entry sheet behind the sign-in type, editing and
 /// the icon picker.
 /// </summary>
 public class PasswordJobsTests

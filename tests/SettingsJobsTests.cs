@@ -6,7 +6,7 @@ using PasswordGenerator.Model.Enums;
 namespace PasswordGenerator.Tests;
 
 /// <summary>
-/// Jobs 15-16: the settings screen, and removing ads and restoring the purchase on the unpaid store.
+/// The settings screen, and removing ads and restoring the purchase on the unpaid store.
 /// </summary>
 public class SettingsJobsTests
 {

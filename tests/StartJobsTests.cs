@@ -8,7 +8,7 @@ using PasswordGenerator.Model.Enums;
 namespace PasswordGenerator.Tests;
 
 /// <summary>
-/// Jobs 1-5: the start, privacy, the first sign-in choice, and setting and verifying the PIN.
+/// The start, privacy, the first sign-in choice, and setting and verifying the PIN.
 /// </summary>
 public class StartJobsTests
 {
