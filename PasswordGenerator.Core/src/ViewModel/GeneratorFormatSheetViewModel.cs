@@ -25,11 +25,11 @@ public class GeneratorFormatSheetViewModel : BaseViewModel
         {
             Formats = new List<RadioModel<Format>>
             {
-                new($"{GetTranslation(LanguageKey.Default)}", Format.Default),
+                new(GetTranslation(LanguageKey.Default), Format.Default),
                 new("PascalCase", Format.Pascal),
                 new("camelCase", Format.Camel),
-                new($"{GetTranslation(LanguageKey.Uppercase)}", Format.RandomUpper),
-                new($"{GetTranslation(LanguageKey.Lowercase)}", Format.RandomLower)
+                new(GetTranslation(LanguageKey.Uppercase), Format.RandomUpper),
+                new(GetTranslation(LanguageKey.Lowercase), Format.RandomLower)
             };
 
             // Filled after the view may have bound, so the list and its selection are announced.
