@@ -59,9 +59,9 @@ public class SliderValueMvxTargetBinding : MvxTargetBinding<Slider, int>
         {
             _parent = parent;
         }
-        public void OnValueChange(global::Java.Lang.Object p0, float p1, bool p2)
+        public void OnValueChange(global::Java.Lang.Object slider, float value, bool fromUser)
         {
-            _parent.FireValueChanged((int)p1);
+            _parent.FireValueChanged((int)value);
         }
     }
 }
