@@ -19,12 +19,12 @@ public class EditPasswordActivity : BaseActivity<EditPasswordViewModel>, IMenuPr
         // stays on the screen.
         if (ViewModel.HasChanges)
         {
-            ViewModel!.ShowPopup(GetTranslation(Warning_SaveChanges), GetTranslation(Warning_UnsavedChangesMsg), GetTranslation(Yes), () =>
+            ViewModel!.ShowPopup(GetTranslation(Warning_SaveChanges), GetTranslation(Warning_UnsavedChangesMsg), GetTranslation(yes), () =>
             {
                 // Calls the base method directly so this check is not repeated once the user
                 // agrees.
                 base.OnBackPressed();
-            }, GetTranslation(No), () =>
+            }, GetTranslation(no), () =>
             {
             }, true);
         }

@@ -9,11 +9,11 @@ public enum LanguageKey
     ConfirmPrivacyPolicy, ConnectionInvalid, CustomPin, Default, Delete, DeletePassword, EnterValidCharacters,
     ErrorPasswordDeleteTryAgain, Generator, Icons,
     IconsLoader, IdentityConfirmed, InternetBreak, IsDeletePasswordDescription, LoadingLoadAd, Lowercase, MyPasswords,
-    negative, no, No, no_internet, no_purchase, None, NotVerified, password_successfully_completed,
+    negative, no, no_internet, no_purchase, None, NotVerified, password_successfully_completed,
     PasswordCopiedToClipboard, PasswordCopiedToast, PasswordDeleted, passwords_are_different, PinNotConfirmedCorrectly,
     PinSaved, positive, privacy_policy, PrivacyPolicy, register, RequestSavedSucessfully, RequestTryAgain,
     restore_purchase, restore_purchase_success, Settings, something_went_wrong, status_billing_unavailable,
     status_developer_error, status_error, status_fail, status_pending_purchase, status_purchased,
     status_service_disconnected, status_service_unavailable, successfully_deleted, SuccessfullyCopiedToClipboard,
-    Uppercase, validation_message, Warning_SaveChanges, Warning_UnsavedChangesMsg, WrongPin, yes, Yes
+    Uppercase, validation_message, Warning_SaveChanges, Warning_UnsavedChangesMsg, WrongPin, yes
 }
